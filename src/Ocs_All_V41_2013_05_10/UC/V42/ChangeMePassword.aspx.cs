@@ -1,0 +1,21 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+namespace Elvolix.UCS.OcsUser
+{
+    public class ChangeMePassword : System.Web.UI.Page
+    {
+        protected HtmlForm form1;
+        protected ChangePassword ChangePassword1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}
