@@ -45,7 +45,7 @@ namespace Elvolix.UCS.OcsUser
                 user = result.GetDirectoryEntry();
 
                 //在Label中显示当前用户
-                lblMsg.Text = "当前用户：" + user.Properties["name"].Value.ToString();
+                lblMsg.Text = "当前用户：" + HttpUtility.HtmlEncode(user.Properties["name"].Value.ToString());
 
                 //焦点定位到原密码输入框
                 txtOldPassword.Focus();

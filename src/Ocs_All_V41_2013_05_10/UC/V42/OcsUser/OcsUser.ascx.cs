@@ -16,11 +16,12 @@ namespace Elvolix.UCS.OcsUser
     {
         List<int> _styleList;
         Dictionary<OUEntity,SPFolder> _dic;
-        List<OUEntity> _ou;
+        List<OUEntity> _ou = new List<OUEntity>();//已输出的用户组，用下标区分各用户组的列表
          #region 读取OCS中的用户
         private void GetOcsUser(DirectoryEntry root,OUEntity ou,int level)//读取OCS中的用户
         {
             DirectoryEntry subEntry;
+            int priority;//优先级，description为空或不是数字时为0
             if(root.Properties["member"].Value!=null)//判断该节点是否有下级节点（判断member属性是否有值）
             {
                 ou.Members = new List<OUMemberEntity>();//初始化Ou类的Member用户
@@ -34,14 +35,14 @@ namespace Elvolix.UCS.OcsUser
                     if (subEntry.SchemaClassName.Equals("user"))//如果该节点是用户
                     {
                         //根据读取OCS中Person MemberOf中的属性，初始化Person对象中的各个属性
-                        memberEntity = new OUMemberEntity() { EmployeePriority = subEntry.Properties["description"].Value == null ? 0 : int.Parse(subEntry.Properties["description"].Value.ToString()), Level = level + 1, Name = subEntry.Properties["name"].Value == null ? "" : subEntry.Properties["name"].Value.ToString(), Job = subEntry.Properties["title"].Value == null ? "" : subEntry.Properties["title"].Value.ToString(), SipAddress = subEntry.Properties["msRTCSIP-PrimaryUserAddress"].Value == null ? null : subEntry.Properties["msRTCSIP-PrimaryUserAddress"].Value.ToString().Substring(4)};                       
+                        memberEntity = new OUMemberEntity() { EmployeePriority = subEntry.Properties["description"].Value == null || !int.TryParse(subEntry.Properties["description"].Value.ToString(), out priority) ? 0 : priority, Level = level + 1, Name = subEntry.Properties["name"].Value == null ? "" : subEntry.Properties["name"].Value.ToString(), Job = subEntry.Properties["title"].Value == null ? "" : subEntry.Properties["title"].Value.ToString(), SipAddress = subEntry.Properties["msRTCSIP-PrimaryUserAddress"].Value == null ? null : subEntry.Properties["msRTCSIP-PrimaryUserAddress"].Value.ToString().Substring(4)};                       
                         //将Person对象插入到该节点的Member列表中
                         ou.Members.Add(memberEntity); 
                     }
                     else if(subEntry.SchemaClassName.Equals("group"))//如果该节点是用户组
                     {
                         //根据读取OCS中OU MemberOF中的属性，初始化OU对象中的各个属性
-                        childOuEntity = new OUEntity() { OuPriority = subEntry.Properties["description"].Value == null ? 0 : int.Parse(subEntry.Properties["description"].Value.ToString()), Title = subEntry.Properties["name"].Value.ToString(), Level = level + 1 };
+                        childOuEntity = new OUEntity() { OuPriority = subEntry.Properties["description"].Value == null || !int.TryParse(subEntry.Properties["description"].Value.ToString(), out priority) ? 0 : priority, Title = subEntry.Properties["name"].Value.ToString(), Level = level + 1 };
                         childOuEntity.Parent = ou;
                         ou.Children.Add(childOuEntity);//将OU对象插入到该节点的Children列表中
                     }
@@ -56,14 +57,15 @@ namespace Elvolix.UCS.OcsUser
         {
             if (root != null)
             {
+                _ou.Add(root);
                 #region 输出OCS节点
                 if (root.Title.Equals(new Settings().OUName))
                 {
-                    ocsuser.Append("$(\'div.menu0_10\').append(\'<ul class=\"menu\" ><li><a href=\"#\" >" + new Settings().TopDisplayName + "</a><ul class=\"menu" + root.Level + "_" + root.OuPriority + "\"></ul></li></ul>\');");
+                    ocsuser.Append("$(\'div.menu0_10\').append(\'<ul class=\"menu\" ><li><a href=\"#\" >" + new Settings().TopDisplayName + "</a><ul class=\"menu" + root.Level + "_" + _ou.IndexOf(root) + "\"></ul></li></ul>\');");
                 }
                 else
                 {
-                    ocsuser.Append("$(\'ul.menu" + (root.Level - 1) + "_" + root.Parent.OuPriority + "\').append(\'<li><a href=\"#\" >" + root.Title + "</a><ul class=\"menu" + (root.Level) + "_" + root.OuPriority + "\" ><ul></li>\');");
+                    ocsuser.Append("$(\'ul.menu" + (root.Level - 1) + "_" + _ou.IndexOf(root.Parent) + "\').append(\'<li><a href=\"#\" >" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(root.Title)) + "</a><ul class=\"menu" + (root.Level) + "_" + _ou.IndexOf(root) + "\" ><ul></li>\');");
                 }
                 ocsuser.Append(Environment.NewLine);
                 #endregion
@@ -74,7 +76,7 @@ namespace Elvolix.UCS.OcsUser
                     root.Members.Sort();//排序成员用户
                     foreach (OUMemberEntity member in root.Members)
                     {
-                        ocsuser.Append("$(\'ul.menu" + (root.Level) + "_" + root.OuPriority + "\').append(\'<li><span onmouseover =ShowOOUI(\"" + ((member.SipAddress == null) ? "" : member.SipAddress) + "\") onmouseout =HideOOUI()>" + member.Job +"\t" + member.Name + "</span></li>\');");
+                        ocsuser.Append("$(\'ul.menu" + (root.Level) + "_" + _ou.IndexOf(root) + "\').append(\'<li><span onmouseover =ShowOOUI(\"" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode((member.SipAddress == null) ? "" : member.SipAddress)) + "\") onmouseout =HideOOUI()>" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(member.Job)) +"\t" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(member.Name)) + "</span></li>\');");
                         ocsuser.Append(Environment.NewLine);
                     }
                 }
@@ -132,7 +134,8 @@ namespace Elvolix.UCS.OcsUser
             DirectorySearcher searcher = new DirectorySearcher(rootEntry, "CN=" + rootEntry.Properties["Name"].Value.ToString());
             SearchResult result = searcher.FindOne();
             DirectoryEntry rootDe = result.GetDirectoryEntry();
-            rootOuEntity = new OUEntity() { Title = rootDe.Properties["name"].Value.ToString(), Children = new List<OUEntity>(), Members = new List<OUMemberEntity>(),OuPriority =rootDe.Properties["description"].Value== null?0: int.Parse(rootDe.Properties["description"].Value.ToString()), Level = 1}; 
+            int priority;//优先级，description为空或不是数字时为0
+            rootOuEntity = new OUEntity() { Title = rootDe.Properties["name"].Value.ToString(), Children = new List<OUEntity>(), Members = new List<OUMemberEntity>(),OuPriority =rootDe.Properties["description"].Value== null || !int.TryParse(rootDe.Properties["description"].Value.ToString(), out priority)?0: priority, Level = 1}; 
             GetOcsUser(rootDe, rootOuEntity, 1);//根据根节点获得该节点下所有用户
 
             ocsuser.Append("<script type='text/javascript' src='js/jquery.js' ></script>");
