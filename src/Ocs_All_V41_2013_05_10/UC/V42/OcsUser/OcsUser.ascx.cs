@@ -57,15 +57,16 @@ namespace Elvolix.UCS.OcsUser
         {
             if (root != null)
             {
+                int index = _ou.Count;//该用户组在_ou中的下标
                 _ou.Add(root);
                 #region 输出OCS节点
                 if (root.Title.Equals(new Settings().OUName))
                 {
-                    ocsuser.Append("$(\'div.menu0_10\').append(\'<ul class=\"menu\" ><li><a href=\"#\" >" + new Settings().TopDisplayName + "</a><ul class=\"menu" + root.Level + "_" + _ou.IndexOf(root) + "\"></ul></li></ul>\');");
+                    ocsuser.Append("$(\'div.menu0_10\').append(\'<ul class=\"menu\" ><li><a href=\"#\" >" + new Settings().TopDisplayName + "</a><ul class=\"menu" + root.Level + "_" + index + "\"></ul></li></ul>\');");
                 }
                 else
                 {
-                    ocsuser.Append("$(\'ul.menu" + (root.Level - 1) + "_" + _ou.IndexOf(root.Parent) + "\').append(\'<li><a href=\"#\" >" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(root.Title)) + "</a><ul class=\"menu" + (root.Level) + "_" + _ou.IndexOf(root) + "\" ><ul></li>\');");
+                    ocsuser.Append("$(\'ul.menu" + (root.Level - 1) + "_" + _ou.IndexOf(root.Parent) + "\').append(\'<li><a href=\"#\" >" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(root.Title)) + "</a><ul class=\"menu" + (root.Level) + "_" + index + "\" ><ul></li>\');");
                 }
                 ocsuser.Append(Environment.NewLine);
                 #endregion
@@ -76,7 +77,7 @@ namespace Elvolix.UCS.OcsUser
                     root.Members.Sort();//排序成员用户
                     foreach (OUMemberEntity member in root.Members)
                     {
-                        ocsuser.Append("$(\'ul.menu" + (root.Level) + "_" + _ou.IndexOf(root) + "\').append(\'<li><span onmouseover =ShowOOUI(\"" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode((member.SipAddress == null) ? "" : member.SipAddress)) + "\") onmouseout =HideOOUI()>" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(member.Job)) +"\t" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(member.Name)) + "</span></li>\');");
+                        ocsuser.Append("$(\'ul.menu" + (root.Level) + "_" + index + "\').append(\'<li><span onmouseover =ShowOOUI(\"" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode((member.SipAddress == null) ? "" : member.SipAddress)) + "\") onmouseout =HideOOUI()>" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(member.Job)) +"\t" + HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(member.Name)) + "</span></li>\');");
                         ocsuser.Append(Environment.NewLine);
                     }
                 }
