@@ -50,13 +50,12 @@ namespace Elvolix.UCS.OcsUser
 
         public int CompareTo(object obj)
         {
-            int i = 1;
             if (obj != null && obj is OUEntity)
             {
                 OUEntity ou = (OUEntity)obj;
                 return this.OuPriority.CompareTo(ou.OuPriority);
             }
-            return i;
+            return 1;
         }
     }
 }

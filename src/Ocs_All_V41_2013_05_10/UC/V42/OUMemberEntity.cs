@@ -69,13 +69,12 @@ namespace Elvolix.UCS.OcsUser
 
         public int CompareTo(object obj)
         {
-            int i = 1;
             if (obj != null && obj is OUMemberEntity)
             {
                 OUMemberEntity member = (OUMemberEntity)obj;
                 return this.EmployeePriority.CompareTo(member.EmployeePriority);
             }
-            return i;
+            return 1;
         }
     }
 }
