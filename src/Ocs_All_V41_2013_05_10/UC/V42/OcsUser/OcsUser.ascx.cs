@@ -46,7 +46,7 @@ namespace Elvolix.UCS.OcsUser
                         childOuEntity.Parent = ou;
                         ou.Children.Add(childOuEntity);//将OU对象插入到该节点的Children列表中
                     }
-                    GetOcsUser(subEntry, childOuEntity, level + 1);//递归调用GetOcsUserGroup，获得下级节点的用户
+                    GetOcsUser(subEntry, childOuEntity, level + 1);//递归调用GetOcsUser，获得下级节点的用户
                 }
             }
         }
